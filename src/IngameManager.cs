@@ -77,7 +77,7 @@ public class IngameManager : MonoBehaviour {
 	{
 		// Only one resource is refilled per continue: fuel takes priority, and the timer gets 60
 		// seconds only when fuel is not empty.
-		if (FuelAmount <= 0) {
+		if (LevelFailPage.isoutofFuel) {
 			FuelBar.fillAmount = 1f;
 			FuelAmount = 100;
 		}else if(GamePlayTimer <= 0)
@@ -88,7 +88,7 @@ public class IngameManager : MonoBehaviour {
 		// Both fail reasons are cleared even if only one was refilled.
 		LevelFailPage.isTimeUP = false;
 		LevelFailPage.isoutofFuel = false;	
-		UIManager.Obj.CloseResume();
+		UIManager.Obj.ShowIngame();
 	}
 
 	public void ShowTarget ()
@@ -132,8 +132,8 @@ public class IngameManager : MonoBehaviour {
 	
 	public void ShowContinuePage ()
 	{
-		Time.timeScale = 0;
 		UIManager.Obj.ShowResume ();
+		Time.timeScale = 0;
 	}
 	
 	//_________________time pause game
