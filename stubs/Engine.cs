@@ -51,12 +51,12 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = Time.smoothDeltaTime = Step * Time.timeScale;
             Time.time += Time.deltaTime;
-            foreach (var b in Behaviours().Where(b => b.on && !b.started).ToList())
+            foreach (var b in Behaviours().ToList().Where(b => b.on && !b.started))
             {
                 b.started = true;
                 Call(b, "Start");
             }
-            foreach (var b in Behaviours().Where(b => b.on && b.started).ToList()) Call(b, "Update");
+            foreach (var b in Behaviours().ToList().Where(b => b.on && b.started)) Call(b, "Update");
             foreach (var t in timers.Where(t => t.due <= Time.time && t.frame < frame).ToList())
             {
                 timers.Remove(t);
@@ -81,7 +81,7 @@ namespace UnityEngine
             if (pendingScene != null) Load();
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours() => objects.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>());
+        static IEnumerable<MonoBehaviour> Behaviours() => objects.SelectMany(g => g.components.OfType<MonoBehaviour>());
 
         // Objects not kept by DontDestroyOnLoad go; the registered scene is made, then woken.
         static void Load()

@@ -62,6 +62,7 @@ public class PurchaseTests : GameTest
     [Fact]
     public void InventoryStoresPricesAndRestoresOneTimePurchasesOnce()
     {
+        Assert.Contains("billingSupportedEvent\nqueryInventorySucceededEvent. total purchases: 0, total skus: 0", Log);
         var bought = new List<GooglePurchase> { new GooglePurchase { productId = Ids[4] }, new GooglePurchase { productId = Ids[1] } };
         var skus = new List<GoogleSkuInfo> { new GoogleSkuInfo { productId = Ids[0], price = "$1.99" } };
         Raise("queryInventorySucceededEvent", bought, skus);
