@@ -18,7 +18,7 @@ public static class Commands
 		Engine.Run (2 * Engine.Step);
 	}
 
-	/// <summary>Runs one line and returns what it printed of its own (look), else "".</summary>
+	/// <summary>Runs one line and returns what it has to say of its own (look, or no such object), else "".</summary>
 	public static string Run (string line)
 	{
 		var words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);

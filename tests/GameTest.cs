@@ -46,6 +46,8 @@ public abstract class GameTest : IDisposable
     protected static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
     protected static bool Active(string name) => GameObject.Find(name) != null;
     protected static int Coins => StoreManager.GET_COINS();
+    protected static Transform Find(string name) => GameObject.Find(name).transform;
+    protected static string[] Ids => GameConfigs2018.mee.inappIds_All;
 
     protected static void StartLevel(int level = 1)
     {

@@ -5,7 +5,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-    static Transform Find(string name) => GameObject.Find(name).transform;
     static Image FuelBar => IngameManager.Instance.FuelBar;
 
     static void RunOutOfFuel()

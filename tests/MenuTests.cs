@@ -5,8 +5,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-    static string[] Ids => GameConfigs2018.mee.inappIds_All;
-
     [Fact]
     public void StartShowsTheMenuWithCoinsAndAsksTheMenuAd()
     {

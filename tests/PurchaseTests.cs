@@ -8,8 +8,6 @@ using Xunit;
 /// <summary>Billing answers unpaid; a paid answer is raised here, in the tests alone.</summary>
 public class PurchaseTests : GameTest
 {
-    static string[] Ids => GameConfigs2018.mee.inappIds_All;
-
     static void Raise(string billingEvent, params object[] args) =>
         ((Delegate)typeof(GoogleIABManager).GetField(billingEvent, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).DynamicInvoke(args);
 

@@ -4,8 +4,6 @@ using Xunit;
 
 public class SceneTests : GameTest
 {
-    static Transform Find(string name) => GameObject.Find(name).transform;
-
     [Fact]
     public void MenuSceneBehavioursRun()
     {
