@@ -1,12 +1,16 @@
 // The game's scenes. Their engine files are not written, so each is made here from the game's own
 // classes with the fields that the editor would set: the menu scene "UI" and the crane levels
 // "theme_01SR" and "theme_01kk".
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Scenes
 {
+	/// <summary>The control behind a tap that the scene ties to one, such as "UpgradePage OnGoClick" to the Go button.</summary>
+	public static Dictionary<string, GameObject> Controls = new Dictionary<string, GameObject> ();
+
 	public static void Register ()
 	{
 		Engine.Register ("UI", Menu);
@@ -56,6 +60,7 @@ public static class Scenes
 		signIn.gameObject.AddComponent<Button> ();
 		signIn.googleSignObj = Label ("SignInLabel", signIn);
 		Add<Zenritro_ActionsForAllPrefabs> ("GiftBox", menu);
+		Add<Zenritro_ActionsForAllPrefabs> ("Share", menu);
 		var promo = Add<Zenritro_ActionsForAllPrefabs> ("PromoCode", menu);
 		promo.promoCodeBox = promo.gameObject.AddComponent<InputField> ();
 
@@ -98,6 +103,10 @@ public static class Scenes
 		upgrade.axel = Add<Image> ("Axel", upgrade);
 		upgrade.torque = Add<Image> ("Torque", upgrade);
 		upgrade.BikeCost = Label ("TruckCost", upgrade);
+		Controls ["UpgradePage onNextClick"] = upgrade.nextbtn.gameObject;
+		Controls ["UpgradePage onPrevClick"] = upgrade.prevbtn.gameObject;
+		Controls ["UpgradePage OnGoClick"] = upgrade.PlayBtn;
+		Controls ["UpgradePage OnBuybtnClick"] = upgrade.buybtn;
 
 		var complete = ui._levelcomplete = Add<LevelCompletePage> ("LevelCompletePage", ui);
 		complete.unlockalllevelsbtn = Make ("UnlockAllLevels", complete);
@@ -149,13 +158,16 @@ public static class Scenes
 	static void Menu ()
 	{
 		Canvas ();
-		Add<Zenritro_QuickTools> ("QuickTools");
+		// UIManager asks the menu ad; a tools object of the menu type would ask a second one.
+		Add<Zenritro_QuickTools> ("QuickTools").thisPageType = AdsPageType.lc;
 		var showroom = Add<Truckpresentation> ("Showroom");
 		showroom.Trucks = Many ("ShowroomTruck", showroom, 4);
 		showroom.nextbtn = Add<Button> ("ShowroomNext", showroom);
+		Controls ["Showroom onNextClick"] = showroom.nextbtn.gameObject;
 		var turntable = Add<Truckpresentationnew> ("Turntable");
 		turntable.Trucks = Many ("TurntableTruck", turntable, 4);
 		turntable.nextbtn = Add<Button> ("TurntableNext", turntable);
+		Controls ["Turntable onNextClick"] = turntable.nextbtn.gameObject;
 		var road = Add<LoopingPath> ("Road");
 		road.transform.position = new Vector3 (0, 0, 272.5f);
 		road.path2 = Make ("Road2");
@@ -165,6 +177,10 @@ public static class Scenes
 	static void Level ()
 	{
 		var ui = Canvas ();
+		// A level opens with its target page; the other pages wake when the game opens them.
+		foreach (Component page in new Component[] { ui._menupage, ui._settingsPage, ui._storepage, ui._selectlevelpage, ui._upgradepage,
+			ui._upgradepage.upgrade3d.transform, ui._levelcomplete, ui._levelfail, ui._pausepage, ui._resumepage, ui._ingameui, ui._loadingage })
+			Hidden (page);
 		Add<Zenritro_QuickTools> ("QuickTools").thisPageType = AdsPageType.ingame;
 		var game = Add<IngameManager> ("IngameManager");
 		game.GameplayTimer = Label ("Timer", ui._ingameui);

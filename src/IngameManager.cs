@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 public class IngameManager : MonoBehaviour {
 
@@ -93,7 +94,8 @@ public class IngameManager : MonoBehaviour {
 
 	public void ShowTarget ()
 	{
-		SelectGoodsItem (0);
+		// The task page's level carries the goods chosen there; the others carry goods 0.
+		SelectGoodsItem (SceneManager.GetActiveScene ().name == "theme_01kk" ? TaskPage.goodsselectednumber : 0);
 		CloseTarget ();
 	}
 

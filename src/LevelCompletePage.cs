@@ -49,6 +49,7 @@ public class LevelCompletePage : MonoBehaviour {
 		}
 
 		Zenritro_GPGManager.submitScoreToLeaderBoard (LevelManagerScript.Instance.LevelReward [SelectlevelPage.CurrentLevel - 1]);
+		Zenritro_GPGManager.checkAchievementUnlock (SelectlevelPage.CurrentLevel);
 	}
 
 	void CheckAndUpdateCoins ()

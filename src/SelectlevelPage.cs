@@ -128,6 +128,7 @@ public class SelectlevelPage : MonoBehaviour
 					if (i < PlayerPrefs.GetInt (StoreManager.LEVELS_UNLOCK)) 
 					{
 						LevelnumberObj.GetComponent<Image>().enabled=true;
+						unlokedlevelcount++;
 					} 
 					else 
 					{

@@ -17,6 +17,7 @@ public class SettingsPage : MonoBehaviour
 		{
 			PlayerPrefs.SetString (StoreManager.ISPLAYING_SOUND, "true");
 		}
+		CheckSound ();
 	}
 
 	public void OpenPage()

@@ -7,7 +7,7 @@ public class TaskPage : MonoBehaviour
 	public static TaskPage Obj;
 	public GameObject GoodsObj;
 
-	int goodsselectednumber;
+	public static int goodsselectednumber;
 	int totalgoodsCount;
 
 	/// <summary>

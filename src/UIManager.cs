@@ -53,8 +53,8 @@ public class UIManager : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// The task and help pages are not closed here. CloseResume is, which resets the time scale on
-	/// every switch.
+	/// The help page is not closed here. CloseResume is, which resets the time scale on every
+	/// switch.
 	/// </summary>
 	void hideAll()
 	{
@@ -69,6 +69,7 @@ public class UIManager : MonoBehaviour
 		CloseUpgrade ();
 		CloseIngameUI ();
 		CloseLoading ();
+		CloseTask ();
 	}
 
 	public void ShowMenu()

@@ -60,11 +60,11 @@ public class UpgradePage : MonoBehaviour
 		// Counts opens so that CheckBikeStatus shows the unlock-all popup on every fourth open
 		// while some truck is still locked.
 		PageOpenCount++;
+		// Shows the chosen truck, which CurrentTruck keeps across scene loads.
+		incval = CurrentTruck;
 		CheckBikeStatus();
 
-		// Always shows truck 0 even if incval points elsewhere, so the model and the stats or buy
-		// state can disagree after reopening.
-		showTruck(0);
+		showTruck(incval);
 	}
 	void showTruck(int st)
 	{

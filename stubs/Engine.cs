@@ -1,6 +1,7 @@
 // Stand-in for the Unity player loop: the frame loop that the start and the tests call, the scenes
 // that the start registers by name, and the lifecycle messages (Awake, OnEnable, OnDisable, Start,
-// Update), Invoke, coroutines and SendMessage, called by method name as Unity calls them.
+// Update, OnApplicationPause), Invoke, coroutines and SendMessage, called by method name as Unity
+// calls them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -79,6 +80,12 @@ namespace UnityEngine
             }
             doomed.Clear();
             if (pendingScene != null) Load();
+        }
+
+        /// <summary>Calls a message such as OnApplicationPause on every active behaviour that has it, as the player does.</summary>
+        public static void Broadcast(string method, object value)
+        {
+            foreach (var b in Behaviours().Where(b => b.on).ToList()) Call(b, method, value);
         }
 
         static IEnumerable<MonoBehaviour> Behaviours() => objects.SelectMany(g => g.components.OfType<MonoBehaviour>());

@@ -1,6 +1,7 @@
 // Stand-in for Unity's Android bridge (AndroidJavaClass, AndroidJavaObject, AndroidJNI) and for the
 // app's own Java side that Zenritro_Utils2018 calls, class com.example.passmsg.MainActivity: toasts,
-// the installed-game check, local notifications and the promo-code prompt, printed on standard output.
+// the installed-game check (only this game, Application.identifier, is installed), local notifications
+// and the promo-code prompt, printed on standard output.
 using System;
 using System.Collections.Generic;
 
@@ -40,7 +41,7 @@ namespace UnityEngine
 
         public T CallStatic<T>(string methodName, params object[] args)
         {
-            string answer = methodName == "isInstalled" ? "false" : openedNotification;
+            string answer = methodName == "isInstalled" ? ((string)args[0] == Application.identifier ? "true" : "false") : openedNotification;
             if (methodName == "getLocalNotifValues") openedNotification = "";
             return (T)(object)answer;
         }

@@ -136,6 +136,8 @@ namespace UnityEngine
 
     public static class Application
     {
+        /// <summary>The app's package name, which the start sets as the player settings would.</summary>
+        public static string identifier = "";
         public static void OpenURL(string url) => Console.WriteLine("[opens] " + url);
     }
 

@@ -125,7 +125,7 @@ public class LevelTests : GameTest
     public void FailReasonsGoFuelCargoTimeThenCrash()
     {
         StartLevel();
-        var page = LevelFailPage.Obj;
+        var page = UIManager.Obj._levelfail;
         foreach (var (fuel, cargo, time, reason) in new[] { (true, true, true, "FUEL TANK EMPTY !"), (false, true, true, "CARGO DROPPED !"),
             (false, false, true, "TIME'S UP !"), (false, false, false, "CRASH !") })
         {
@@ -161,6 +161,7 @@ public class LevelTests : GameTest
         Assert.Equal(550, Coins);
         Assert.Equal(2, PlayerPrefs.GetInt(StoreManager.LEVELS_UNLOCK));
         Assert.Equal(100, ((PlayGamesPlatform)Social.Active).scores["YOUR_LEADERBOARD_ID"]);
+        Assert.Equal(100, ((PlayGamesPlatform)Social.Active).achievements["YOUR_ACHIEVEMENT_ID_0"]);
         Assert.False(Active("PlayerTruck1"));
         Tap("IngameManager ShowLevelFail");
         Assert.Contains("LevelCompletePage", Pages);
@@ -208,8 +209,15 @@ public class LevelTests : GameTest
         Assert.StartsWith("pages: TaskPage,", Pages);
         Assert.Contains("AMOUNT: Cost :0 /  Get  :50\ngoodsname: Boxes\n", Screen);
         Assert.Contains("AMOUNT: Cost :2000 /  Get  :2500\ngoodsname: Cars\n", Screen);
-        Tap("TaskPage OnSelectGoodsClick 3", "TaskPage OnContinueClick");
+        Tap("TaskPage OnHomeClick");
+        Assert.StartsWith("pages: MenuPage,", Pages);
+        Tap("Canvas ShowTask", "TaskPage OnSelectGoodsClick 3");
+        TaskPage.Obj.SendMessage("OnContinueClick");
+        Assert.StartsWith("pages: Loadingpopup,", Pages);
+        Tap("wait 0.3");
         Assert.StartsWith("== theme_01kk ==", Screen);
-        Assert.Contains("Loadingpopup", Pages);
+        Assert.True(Active("Goods4") && !Active("Goods1"));
+        Tap("IngameManager ShowLevelComplete");
+        Assert.Equal("2000", Text("CoinsEarned"));
     }
 }

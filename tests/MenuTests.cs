@@ -44,12 +44,13 @@ public class MenuTests : GameTest
     [Fact]
     public void LevelSelectLightsUnlockedLevelsAndOpensTheTruckPage()
     {
-        PlayerPrefs.SetInt(StoreManager.LEVELS_UNLOCK, 3);
+        PlayerPrefs.SetInt(StoreManager.LEVELS_UNLOCK, 6);
         Tap("MenuPage OnPlayClick");
         var levels = GameObject.Find("LevelsParent").transform;
         foreach (int image in new[] { 0, 1 })
-            Assert.Equal(new[] { true, true, true, false, false, false, false, false, false, false },
+            Assert.Equal(new[] { true, true, true, true, true, true, false, false, false, false },
                 Enumerable.Range(0, 10).Select(i => levels.GetChild(i).GetChild(image).GetComponent<Image>().enabled));
+        Assert.Equal(-1212, levels.localPosition.x);
         Tap("SelectlevelPage OnLevelClick 3");
         Assert.Equal(3, SelectlevelPage.CurrentLevel);
         Assert.Equal("pages: UpgradePage, Coinsshow, WatchVideoPop", Pages);
@@ -93,6 +94,8 @@ public class MenuTests : GameTest
         Assert.Equal(0.9f, GameObject.Find("Torque").GetComponent<Image>().fillAmount);
         Assert.Equal("$ 5000", Text("TruckCost"));
         Assert.False(GameObject.Find("Next").GetComponent<Button>().interactable);
+        Tap("UpgradePage OnBackClick", "SelectlevelPage OnLevelClick 1");
+        Assert.True(Active("Truck5") && !Active("Truck1"));
         Tap("wait 1", "UpgradePage onNextClick", "wait 1", "UpgradePage onNextClick");
         Assert.Equal(1, UpgradePage.CurrentTruck);
         Assert.True(Active("Truck2") && !Active("Truck1"));
@@ -115,11 +118,22 @@ public class MenuTests : GameTest
     [Fact]
     public void GoShowsLoadingAndPlaysTheChosenTruck()
     {
+        PlayerPrefs.SetString(StoreManager.BikeUnlock[1], "Unlock");
         Tap("MenuPage OnPlayClick", "SelectlevelPage OnLevelClick 1", "UpgradePage onNextClick", "UpgradePage OnGoClick");
         Assert.StartsWith("== theme_01SR ==", Screen);
         Tap("wait 0.3");
         Assert.Equal("PlayerTruck2", LevelManagerScript.Instance._goPlayerCar.name);
         Assert.True(Active("PlayerTruck2") && !Active("PlayerTruck1"));
+    }
+
+    [Fact]
+    public void TypedLinesCannotPlayALockedTruckNorAddCoins()
+    {
+        Tap("MenuPage OnPlayClick", "SelectlevelPage OnLevelClick 1", "UpgradePage onNextClick");
+        Assert.NotEqual("", Commands.Run("UpgradePage OnGoClick"));
+        Assert.StartsWith("== UI ==", Screen);
+        Assert.NotEqual("", Commands.Run("GameConfigs2018 AddCoinsCallBack 100000"));
+        Assert.Equal(50, Coins);
     }
 
     [Fact]
@@ -132,6 +146,11 @@ public class MenuTests : GameTest
         Tap("SettingsPage OnSoundClick");
         Assert.Equal("SoundOn", GameObject.Find("SoundButton").GetComponent<Image>().sprite.name);
         Assert.Equal(1, AudioListener.volume);
+        Tap("SettingsPage OnSoundClick");
+        AudioListener.volume = 1;
+        Commands.Start();
+        Assert.Equal("SoundOff", UIManager.Obj._settingsPage.SoundImg.sprite.name);
+        Assert.Equal(0, AudioListener.volume);
     }
 
     [Fact]

@@ -80,12 +80,12 @@ public class PurchaseTests : GameTest
     {
         Tap("PromoCode OpenPromoCode");
         Assert.Contains("[prompt] Please Enter Promo Code..!", Printed);
-        Tap("GameConfigs2018 onPromoCode happy_2");
+        Tap("promo happy_2");
         Assert.Equal(10050, Coins);
         Assert.False(GameConfigs2018.fromPromo);
-        Tap("GameConfigs2018 onPromoCode levels_4");
+        Tap("promo levels_4");
         Assert.Equal(10, PlayerPrefs.GetInt(StoreManager.LEVELS_UNLOCK));
-        Tap("GameConfigs2018 onPromoCode happy_3");
+        Tap("promo happy_3");
         Assert.Contains("[toast] Invalid promo code..!", Printed);
         Assert.Equal(10050, Coins);
         Assert.Equal("Lock", PlayerPrefs.GetString(StoreManager.BikeUnlock[3], "Lock"));

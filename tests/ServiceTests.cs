@@ -24,11 +24,11 @@ public class ServiceTests : GameTest
     {
         Tap("MenuPage OnPlayClick");
         Assert.Equal(AdsPageType.upgradeOrLevelSelection, GameConfigs2018.currentPageType);
-        Assert.Equal(3, Printed.Split("interstitial shown").Length - 1);
+        Assert.Equal(2, Printed.Split("interstitial shown").Length - 1);
         PlayerPrefs.SetString(GameConfigs2018.NoAdsDone, "true");
         Tap("SelectlevelPage OnLevelClick 1", "QuickTools onClickThis");
-        Assert.Equal(3, Printed.Split("interstitial shown").Length - 1);
-        Assert.Equal(AdsPageType.menu, GameConfigs2018.currentPageType);
+        Assert.Equal(2, Printed.Split("interstitial shown").Length - 1);
+        Assert.Equal(AdsPageType.lc, GameConfigs2018.currentPageType);
     }
 
     [Fact]
@@ -48,8 +48,6 @@ public class ServiceTests : GameTest
         Assert.Contains("[Play Games] achievements opened", Printed);
         Tap("SignIn showLB");
         Assert.Contains("[Play Games] leaderboard YOUR_LEADERBOARD_ID opened", Printed);
-        Zenritro_GPGManager.checkAchievementUnlock(3);
-        Assert.Equal(100, ((PlayGamesPlatform)Social.Active).achievements["YOUR_ACHIEVEMENT_ID_2"]);
         Tap("SignIn GoogleSignInAndOut");
         Assert.Equal("Sign Out", Text("SignInLabel"));
     }
@@ -59,9 +57,7 @@ public class ServiceTests : GameTest
     {
         Assert.True(FB.IsInitialized);
         Assert.Equal(2, Printed.Split("[Facebook] app activated").Length);
-        var config = GameObject.Find("GameConfigs2018");
-        config.SendMessage("OnApplicationPause", true);
-        config.SendMessage("OnApplicationPause", false);
+        Tap("background");
         Assert.Equal(3, Printed.Split("[Facebook] app activated").Length);
         Tap("QuickTools FBLogin");
         Assert.Contains("Logged in FB Done", Log);
@@ -103,7 +99,7 @@ public class ServiceTests : GameTest
         Assert.Contains("[opens] market://search?q=pub:someone", Printed);
         Assert.False(Active("ExitAdPopup"));
 
-        Tap("SignIn ShareNow");
+        Tap("Share ShareNow");
         Assert.Contains("[Facebook] shared Game 2018: https://play.google.com/store/apps/details?id=" + GameConfigs2018.packageName, Printed);
     }
 
@@ -118,6 +114,7 @@ public class ServiceTests : GameTest
         Zenritro_Utils2018.jarToast("for testers", true);
         Assert.Contains("[toast] for testers", Printed);
         Assert.False(Zenritro_Utils2018.isGameInstalled("some.game"));
+        Assert.True(Zenritro_Utils2018.isGameInstalled(GameConfigs2018.packageName));
         Zenritro_Utils2018.StartBelowWithTread();
         Assert.True(SpinWait.SpinUntil(() => Log.Contains("1473490364"), 5000));
     }
