@@ -1,6 +1,5 @@
 using System.Threading;
 using Facebook.Unity;
-using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -32,7 +31,7 @@ public class ServiceTests : GameTest
     }
 
     [Fact]
-    public void PlayGamesSignsInAndOutAndReportsAchievementsByLevel()
+    public void PlayGamesSignsInAndOutAndOpensAchievementsAndLeaderboard()
     {
         Assert.Equal("Sign In", Text("SignInLabel"));
         Tap("wait 2");
