@@ -137,7 +137,7 @@ public class SelectlevelPage : MonoBehaviour
 				}
 				if (LevelnumberObj.name == "lock") 
 				{					
-					if (i < PlayerPrefs.GetInt (StoreManager.LEVELS_UNLOCK)) 
+					if (i >= PlayerPrefs.GetInt (StoreManager.LEVELS_UNLOCK)) 
 					{
 						LevelnumberObj.GetComponent<Image>().enabled=true;
 					} 

@@ -119,8 +119,16 @@ public class Zenritro_AdmobManager : MonoBehaviour
 
 	public static void LoadFullScreenAd()
 	{
-		// Creates a new interstitial on each call and has no null check on mee, unlike the other
-		// static methods.
+		// Creates a new interstitial on each call, after destroying the one it replaces.
+		if (mee == null) 
+		{
+			Zenritro_Utils2018.jarToast ("Admob Not Implemented.!");
+			return;
+		}
+		if (mee.interstitial != null) 
+		{
+			mee.interstitial.Destroy ();
+		}
 		mee.interstitial = new InterstitialAd(adMobID);
 		AdRequest request = new AdRequest.Builder().Build();
 		mee.interstitial.LoadAd(request);

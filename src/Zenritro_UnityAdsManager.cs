@@ -56,7 +56,7 @@ public class Zenritro_UnityAdsManager : MonoBehaviour
             Zenritro_Utils2018.jarToast("Unity Ads Not implemented..!");
             return false;
         }
-        if (locationkey == "rewardedVideo")
+        if (locationkey == "rewardedVideo" || locationkey == "rewarded")
         {
             isUnityrewardednow = true;
         }

@@ -42,13 +42,13 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void LevelSelectLightsUnlockedLevelsAndOpensTheTruckPage()
+    public void LevelSelectLightsUnlockedLevelsLocksTheRestAndOpensTheTruckPage()
     {
         PlayerPrefs.SetInt(StoreManager.LEVELS_UNLOCK, 6);
         Tap("MenuPage OnPlayClick");
         var levels = GameObject.Find("LevelsParent").transform;
         foreach (int image in new[] { 0, 1 })
-            Assert.Equal(new[] { true, true, true, true, true, true, false, false, false, false },
+            Assert.Equal(Enumerable.Range(0, 10).Select(i => i < 6 == (image == 0)),
                 Enumerable.Range(0, 10).Select(i => levels.GetChild(i).GetChild(image).GetComponent<Image>().enabled));
         Assert.Equal(-1212, levels.localPosition.x);
         Tap("SelectlevelPage OnLevelClick 3");

@@ -16,6 +16,8 @@ public class ServiceTests : GameTest
         Tap("DoubleCoinsVideo WatchVideo");
         Assert.Equal(1550, Coins);
         Assert.False(Active("WatchVideoPop"));
+        Zenritro_UnityAdsManager.ShowUnityRewardedAd("rewarded");
+        Assert.Equal(2550, Coins);
     }
 
     [Fact]
