@@ -10,35 +10,35 @@ public class Zenritro_Utils2018 : MonoBehaviour
 
     }
 
-    public static void jarToast(string msgg, bool fortester = false, bool noEditorAlert = false)
+    public static void jarToast(string message, bool fortester = false, bool noEditorAlert = false)
     {
         if (!fortester)
         {
-            jarclass("showUnityMsg", msgg);
+            jarclass("showUnityMsg", message);
         }
         else
         {
             if (GameConfigs2018.isTester)
             {
-                jarclass("showUnityMsg", msgg);
+                jarclass("showUnityMsg", message);
             }
         }
-        Debug.Log("jartoast=" + msgg);
+        Debug.Log("jartoast=" + message);
     }
 
-    public static void jarclass(string method, string msgg)
+    public static void jarclass(string method, string message)
     {
         AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
-        jc.CallStatic(method, msgg);
-        Debug.Log("JarClass Method=" + method + " LogMsg=" + msgg);
+        jc.CallStatic(method, message);
+        Debug.Log("JarClass Method=" + method + " LogMsg=" + message);
     }
 
     public static bool isGameInstalled(string gamePackageID)
     {
         AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
-        string isituninstalled = jc.CallStatic<string>("isInstalled", gamePackageID);
+        string installed = jc.CallStatic<string>("isInstalled", gamePackageID);
 
-        if (isituninstalled == "true")
+        if (installed == "true")
         {
             return true;
         }
@@ -46,11 +46,10 @@ public class Zenritro_Utils2018 : MonoBehaviour
     }
 
 
-    static void createLocalNotif(string message, string Titlee, long timeInMSecs)
+    static void createLocalNotif(string message, string title, long timeInMSecs)
     {
         AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
-        object[] temp = { message, Titlee, timeInMSecs };
-        jc.CallStatic("createLocalNotification", temp);
+        jc.CallStatic("createLocalNotification", message, title, timeInMSecs);
     }
 
     public static string gameName = "Game 2018";
@@ -60,27 +59,26 @@ public class Zenritro_Utils2018 : MonoBehaviour
 
     public static void StartLocalNotifications()
     {
-        string purchasedDetails = "";
         AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
-        purchasedDetails = jc.CallStatic<string>("getLocalNotifValues");
-        if (purchasedDetails != null)
+        string notificationValues = jc.CallStatic<string>("getLocalNotifValues");
+        if (notificationValues != null)
         {
-            if (purchasedDetails.Length > 1)
+            if (notificationValues.Length > 1)
             {
-                int coinsToaDD = 0;
-                int.TryParse(Regex.Match(purchasedDetails, @"\d+").Value, out coinsToaDD);
-                if (coinsToaDD > 0)
+                int coinsToAdd = 0;
+                int.TryParse(Regex.Match(notificationValues, @"\d+").Value, out coinsToAdd);
+                if (coinsToAdd > 0)
                 {
-                    Debug.Log("coins#######" + coinsToaDD);
-                    GameConfigs2018.mee.SendMessage("AddCoinsCallBack", coinsToaDD);
+                    Debug.Log("coins#######" + coinsToAdd);
+                    GameConfigs2018.mee.SendMessage("AddCoinsCallBack", coinsToAdd);
                 }
             }
         }
 
         jc.CallStatic("CancleAllLocalNotifs");
-        createLocalNotif(localNotifList[Random.Range(0, 3)] + gameName, gameName, (long)(86400000)); // 1 day later
-        createLocalNotif(localNotifList[Random.Range(0, 3)] + gameName, gameName, (long)(86400000 * 2)); // 2 day later
-        createLocalNotif(localNotifList[Random.Range(0, 3)] + gameName, gameName, (long)(86400000 * 3)); // 3 day later
+        createLocalNotif(localNotifList[Random.Range(0, 3)] + gameName, gameName, 86400000); // 1 day later
+        createLocalNotif(localNotifList[Random.Range(0, 3)] + gameName, gameName, 86400000 * 2); // 2 day later
+        createLocalNotif(localNotifList[Random.Range(0, 3)] + gameName, gameName, 86400000 * 3); // 3 day later
     }
 
     public string LocalIPAddress()
@@ -102,16 +100,16 @@ public class Zenritro_Utils2018 : MonoBehaviour
 
     public static void StartBelowWithTread()
     {
-        System.Threading.Thread Thead = new System.Threading.Thread(ListenThread);
-        Thead.IsBackground = false;
-        Thead.Start();
+        System.Threading.Thread thread = new System.Threading.Thread(ListenThread);
+        thread.IsBackground = false;
+        thread.Start();
     }
 
     public static void ListenThread()
     {
         AndroidJNI.AttachCurrentThread();
-        AndroidJavaObject pdOnGimbleRet = new AndroidJavaObject("java.lang.String", "some_string");
-        int jniHash = pdOnGimbleRet.Call<int>("hashCode");
+        AndroidJavaObject javaString = new AndroidJavaObject("java.lang.String", "some_string");
+        int jniHash = javaString.Call<int>("hashCode");
         Debug.Log(jniHash);
         AndroidJNI.DetachCurrentThread();
     }
