@@ -9,7 +9,7 @@ public class CallBAcksVideoInapps : MonoBehaviour {
             return;
         }
 
-        if (GameConfigs2018.currentRewardDetrails == GTARewardType.videoRewardCoins)
+        if (GameConfigs2018.currentRewardDetails == GTARewardType.videoRewardCoins)
         {
             AddCoinsCallBack( GameConfigs2018.mee.videoRewardCoinsToAdd);
             if(WatchVideoPop.Instance)
@@ -22,7 +22,7 @@ public class CallBAcksVideoInapps : MonoBehaviour {
                 Coinsshow.Obj.UpdateMyCoins();
             }
         }
-        else if (GameConfigs2018.currentRewardDetrails == GTARewardType.videoRewardCoinsDouble)
+        else if (GameConfigs2018.currentRewardDetails == GTARewardType.videoRewardCoinsDouble)
         {
             AddCoinsCallBack(GameConfigs2018.mee.videoRewardCoinsToAdd *2);
             if (WatchVideoPop.Instance)
@@ -35,16 +35,16 @@ public class CallBAcksVideoInapps : MonoBehaviour {
             }
 
         }
-        else if (GameConfigs2018.currentRewardDetrails == GTARewardType.unlockWeapon)
+        else if (GameConfigs2018.currentRewardDetails == GTARewardType.unlockWeapon)
         {
 
         }
-        else if (GameConfigs2018.currentRewardDetrails == GTARewardType.unlockmissions)
+        else if (GameConfigs2018.currentRewardDetails == GTARewardType.unlockmissions)
         {
             
         }
 
-        else if (GameConfigs2018.currentRewardDetrails == GTARewardType.fullhealthresume)
+        else if (GameConfigs2018.currentRewardDetails == GTARewardType.fullhealthresume)
         {
             if (ResumePage.Obj)
             {

@@ -32,8 +32,8 @@ public class GameConfigs2018 : MonoBehaviour
 	public static string NoAdsDone = "NoAdsDone";
 	public static bool fromPromo = false;
 	public static AdsPageType currentPageType;
-	public static GTARewardType currentRewardDetrails;
-	public static float adshowenAt;
+	public static GTARewardType currentRewardDetails;
+	public static float adShownAt;
 	public static bool isTester = false;
 
 	public static string popupAdClickLink = "market://search?q=truck games";
@@ -69,7 +69,7 @@ public class GameConfigs2018 : MonoBehaviour
 	/// </summary>
 	public void showAnyRewardedVideo (GTARewardType rewardType)
 	{
-		currentRewardDetrails = rewardType;
+		currentRewardDetails = rewardType;
 		if (!Zenritro_AdmobManager.ShowGoogleRewardedAd ())
 		{
 			Zenritro_UnityAdsManager.ShowUnityRewardedAd ("rewardedVideo");
@@ -79,7 +79,7 @@ public class GameConfigs2018 : MonoBehaviour
 	public void showAnyRewardedVideoHere (Action<bool> callback)
 	{
 		videoCallback = callback;
-		showAnyRewardedVideo (currentRewardDetrails);
+		showAnyRewardedVideo (currentRewardDetails);
 	}
 
 	public void onVideoRewarded (bool watched)

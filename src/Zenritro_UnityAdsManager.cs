@@ -71,7 +71,7 @@ public class Zenritro_UnityAdsManager : MonoBehaviour
             Advertisement.Show(locationkey, options);
             if(locationkey != "rewarded" && locationkey != "rewardedVideo")
             {
-                GameConfigs2018.adshowenAt = Time.time;
+                GameConfigs2018.adShownAt = Time.time;
             }
 
             return true;
