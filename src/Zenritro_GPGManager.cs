@@ -121,20 +121,20 @@ public class Zenritro_GPGManager : MonoBehaviour
 		try { 
 			// The first matching level gives the achievement index; -1 means this level unlocks
 			// nothing.
-			int tempvalue = System.Array.IndexOf (mee.unlockAchievementsInThisLevel, currentLevel);
+			int achievementIndex = System.Array.IndexOf (mee.unlockAchievementsInThisLevel, currentLevel);
 
-			if (tempvalue != -1)
+			if (achievementIndex != -1)
 			{
 				if (Social.localUser.authenticated)
 				{
-					Social.ReportProgress (allAchievements [tempvalue], 100.0f, (bool success) => {
+					Social.ReportProgress (allAchievements [achievementIndex], 100.0f, (bool success) => {
 					
-						Zenritro_Utils2018.jarToast ("Acheivement Unlocked=" + success+ " id=" + allAchievements [tempvalue], true);
+						Zenritro_Utils2018.jarToast ("Acheivement Unlocked=" + success+ " id=" + allAchievements [achievementIndex], true);
 					});
 				}
 				else 
 				{
-					Zenritro_Utils2018.jarToast ("Google Play Not signed in Ach=" + tempvalue, true);
+					Zenritro_Utils2018.jarToast ("Google Play Not signed in Ach=" + achievementIndex, true);
 				}
 			}
 		} catch (System.Exception e) {
@@ -151,17 +151,17 @@ public class Zenritro_GPGManager : MonoBehaviour
 	}
 
 
-	public static void submitScoreToLeaderBoard(int scoree)
+	public static void submitScoreToLeaderBoard(int score)
 	{
 		if (Social.localUser.authenticated) {
 			
-			Social.ReportScore (scoree,"YOUR_LEADERBOARD_ID" , ( bool success) => {
-				Zenritro_Utils2018.jarToast ("Google Play Leader Score submitted=" + scoree, true);
+			Social.ReportScore (score,"YOUR_LEADERBOARD_ID" , ( bool success) => {
+				Zenritro_Utils2018.jarToast ("Google Play Leader Score submitted=" + score, true);
 			});
 		}
 		else 
 		{
-			Zenritro_Utils2018.jarToast ("Google Play Not signed in Ach=" + scoree, true);
+			Zenritro_Utils2018.jarToast ("Google Play Not signed in Ach=" + score, true);
 		}
 	}
 
