@@ -32,7 +32,7 @@ public class IngameManager : MonoBehaviour {
 
 	public GameObject[] SlectGoods;
 	//Level Time
-	float GamePlayTimer;
+	float TimeLeft;
 	float LevelTargetAmount;
 	public static int FineAmount;
 	public static bool IsLevelComplete;
@@ -56,7 +56,7 @@ public class IngameManager : MonoBehaviour {
 		LevelFailPage.isGoodsFallDown = false;
 		FuelAmount = 100;
 		// Each level starts with 120 seconds, shown as 02:00.
-		GamePlayTimer = 120;
+		TimeLeft = 120;
 		Invoke ("ShowTarget", 0.2f);
 	}
 
@@ -81,9 +81,9 @@ public class IngameManager : MonoBehaviour {
 		if (LevelFailPage.isoutofFuel) {
 			FuelBar.fillAmount = 1f;
 			FuelAmount = 100;
-		}else if(GamePlayTimer <= 0)
+		}else if(TimeLeft <= 0)
 		{
-			GamePlayTimer= 60;
+			TimeLeft= 60;
 		}
 
 		// Both fail reasons are cleared even if only one was refilled.
@@ -178,13 +178,13 @@ public class IngameManager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if (GamePlayTimer > 0 && !IsLevelFail && !IsLevelComplete) {
-			GamePlayTimer -= Time.deltaTime;
+		if (TimeLeft > 0 && !IsLevelFail && !IsLevelComplete) {
+			TimeLeft -= Time.deltaTime;
 			// Ceil keeps the display from hitting 00:00 until the timer is actually at or below
 			// zero; e.g. 59.2 shows 01:00.
-			min= Mathf.CeilToInt (GamePlayTimer) / 60;
-			sec= Mathf.CeilToInt (GamePlayTimer) % 60;
-			GameplayTimer.text = string.Empty + min.ToString ("00") + ":" + sec.ToString ("00");
+			min= Mathf.CeilToInt (TimeLeft) / 60;
+			sec= Mathf.CeilToInt (TimeLeft) % 60;
+			GameplayTimer.text = min.ToString ("00") + ":" + sec.ToString ("00");
 			// Zero is only reached once the timer is at or below 0, which also stops this block
 			// ticking further.
 			if (sec == 0 && min == 0) {

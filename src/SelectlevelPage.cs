@@ -5,13 +5,13 @@ using UnityEngine.SceneManagement;
 public class SelectlevelPage : MonoBehaviour
 {
 
-	int unlokedlevelcount;
+	int unlockedlevelcount;
 	public static int CurrentLevel = 1;
 	public static  SelectlevelPage Obj;
 	static int PageOpenCount = 0;
 	int totallevels;
 	public GameObject[] LIcon;
-	GameObject LevelnumberObj;
+	GameObject LevelChildObj;
 
 	public GameObject unlockalllevels;
 	public GameObject LevelsParent;
@@ -105,45 +105,45 @@ public class SelectlevelPage : MonoBehaviour
 	void inits()
 	{
 		totallevels=LevelsParent.transform.childCount;
-		MonoBehaviour.print ("TOTAL LEVELS : " + totallevels);
+		print ("TOTAL LEVELS : " + totallevels);
 		AssignLocks ();
 	}
 
 
 	public void AssignLocks()
 	{
-		unlokedlevelcount=0;
+		unlockedlevelcount=0;
 		for (int i = 0; i < totallevels; i++) 
 		{			
 			for(int j=0;j<LevelsParent.transform.GetChild(i).childCount;j++)
 			{
-				LevelnumberObj=LevelsParent.transform.GetChild(i).gameObject.transform.GetChild(j).gameObject;
-				if(LevelnumberObj.name=="levelnumber")
+				LevelChildObj=LevelsParent.transform.GetChild(i).GetChild(j).gameObject;
+				if(LevelChildObj.name=="levelnumber")
 				{
 				}				
-				if (LevelnumberObj.name == "path") 
+				if (LevelChildObj.name == "path") 
 				{					
 					// Child i is lit when i is below the unlock count, so a count of 3 lights
 					// children 0 to 2.
 					if (i < PlayerPrefs.GetInt (StoreManager.LEVELS_UNLOCK)) 
 					{
-						LevelnumberObj.GetComponent<Image>().enabled=true;
-						unlokedlevelcount++;
+						LevelChildObj.GetComponent<Image>().enabled=true;
+						unlockedlevelcount++;
 					} 
 					else 
 					{
-						LevelnumberObj.GetComponent<Image>().enabled=false;
+						LevelChildObj.GetComponent<Image>().enabled=false;
 					}
 				}
-				if (LevelnumberObj.name == "lock") 
+				if (LevelChildObj.name == "lock") 
 				{					
 					if (i >= PlayerPrefs.GetInt (StoreManager.LEVELS_UNLOCK)) 
 					{
-						LevelnumberObj.GetComponent<Image>().enabled=true;
+						LevelChildObj.GetComponent<Image>().enabled=true;
 					} 
 					else 
 					{
-						LevelnumberObj.GetComponent<Image>().enabled=false;
+						LevelChildObj.GetComponent<Image>().enabled=false;
 					}
 				}
 			}			
@@ -151,14 +151,14 @@ public class SelectlevelPage : MonoBehaviour
 		
 		// The scroll offset depends on the count: 5 to 9 gives -1212, 10 to 15 gives -2400, and
 		// anything else gives 0.
-		if (unlokedlevelcount > 4 && unlokedlevelcount < 10) {
+		if (unlockedlevelcount > 4 && unlockedlevelcount < 10) {
 			LevelsParent.transform.localPosition = new Vector3 (-1212, LevelsParent.transform.localPosition.y, LevelsParent.transform.localPosition.z);
-		} else if(unlokedlevelcount>9 && unlokedlevelcount<=15){
+		} else if(unlockedlevelcount>9 && unlockedlevelcount<=15){
 			LevelsParent.transform.localPosition = new Vector3 (-2400, LevelsParent.transform.localPosition.y, LevelsParent.transform.localPosition.z);
 		}else{
 			LevelsParent.transform.localPosition = new Vector3 (0, LevelsParent.transform.localPosition.y, LevelsParent.transform.localPosition.z);
 		}
-		unlokedlevelcount = 0;
+		unlockedlevelcount = 0;
 
 		// PageOpenCount is static, so it keeps counting across scene reloads. On every fourth
 		// opening, while fewer than 10 levels are unlocked, the popup shows and the counter

@@ -14,9 +14,9 @@ public class TaskPage : MonoBehaviour
 	/// These arrays are matched to GoodsObj children by index. For example, child 0 shows "Cost
 	/// :0", "Get  :50" and the name Boxes.
 	/// </summary>
-	int[] amountArr1 = new int[] {0,500,700,900,1100,1200,1500,2000};
-	int[] BenfitArr1 = new int[] {50,750,950,1200,1300,1450,1700,2500};	
-	string[] GoodsArr1 = new string[] { "Boxes", "Wood", "Logs", "Trunk", "Bikes", "Van", "Container", "Cars" };
+	int[] goodsCosts = new int[] {0,500,700,900,1100,1200,1500,2000};
+	int[] goodsGains = new int[] {50,750,950,1200,1300,1450,1700,2500};	
+	string[] goodsNames = new string[] { "Boxes", "Wood", "Logs", "Trunk", "Bikes", "Van", "Container", "Cars" };
 
 
 	void Awake()
@@ -66,13 +66,13 @@ public class TaskPage : MonoBehaviour
 		totalgoodsCount=GoodsObj.transform.childCount;
 		// This only logs. The loop below still runs, and it reads the arrays by child index, so it
 		// needs at most 8 children.
-		if(totalgoodsCount==amountArr1.Length && GoodsArr1.Length==GoodsArr1.Length && amountArr1.Length==GoodsArr1.Length)
+		if(totalgoodsCount==goodsCosts.Length && goodsGains.Length==goodsNames.Length && goodsCosts.Length==goodsNames.Length)
 			{
 			print("all fine in goods ");
 		}
 		else
 		{
-			Debug.LogError("something wrong ,.....DispgoodsConut:"+totalgoodsCount+"amount arrLength== ::"+amountArr1.Length+" : goods arr:"+GoodsArr1.Length   );
+			Debug.LogError("something wrong ,.....DispgoodsConut:"+totalgoodsCount+"amount arrLength== ::"+goodsCosts.Length+" : goods arr:"+goodsNames.Length   );
 		}
 
 
@@ -85,11 +85,11 @@ public class TaskPage : MonoBehaviour
 				// Child objects are matched by the exact names "AMOUNT" and "goodsname".
 				if(goodsDetailsObj.name=="AMOUNT")
 				{
-					goodsDetailsObj.GetComponent<Text>().text="Cost :"+amountArr1[i]+"\n Get  :"+BenfitArr1[i];
+					goodsDetailsObj.GetComponent<Text>().text="Cost :"+goodsCosts[i]+"\n Get  :"+goodsGains[i];
 				}
 				if(goodsDetailsObj.name=="goodsname")
 				{
-					goodsDetailsObj.GetComponent<Text>().text=""+GoodsArr1[i];
+					goodsDetailsObj.GetComponent<Text>().text=goodsNames[i];
 				}
 			}
 		}

@@ -72,10 +72,10 @@ public class UpgradePage : MonoBehaviour
 		// Hides every model before showing one; st must be within 0..Trucks.Length-1.
 		for (int i = 0; i < Trucks.Length; i++)
 		{
-			Trucks[i].gameObject.SetActive(false);
+			Trucks[i].SetActive(false);
 		}
 
-		Trucks[st].gameObject.SetActive(true);
+		Trucks[st].SetActive(true);
 	}
 	public void ClosePage()
 	{
@@ -193,7 +193,7 @@ public class UpgradePage : MonoBehaviour
 		CheckBikeStatus();
 	}
 
-	void settrukSpecifications(int trucknum = 0)
+	void setTruckSpecifications(int trucknum = 0)
 	{
 		// Only indices 0 to 4 have stats; any other index leaves the previous bars in place.
 		switch (trucknum)
@@ -283,7 +283,7 @@ public class UpgradePage : MonoBehaviour
 			UnlockTrucksPopup.SetActive(false);
 		}
 		CheckBikeLockStatus();
-		settrukSpecifications(incval);
+		setTruckSpecifications(incval);
 	}
 
 	void CheckBikeLockStatus()
