@@ -51,7 +51,7 @@ public class CranePhysics : MonoBehaviour {
 
 	public void JointPosUp()
 	{
-		iTween.RotateTo (Hydrolics.gameObject, iTween.Hash (	  "x", 9f, 
+		iTween.RotateTo (Hydrolics, iTween.Hash (	  "x", 9f, 
 			"time", 0.3f,
 			"easeType", iTween.EaseType.linear,
 			"islocal", true
@@ -61,7 +61,7 @@ public class CranePhysics : MonoBehaviour {
 	public void JointPosDown()
 	{
 
-		iTween.RotateTo (Hydrolics.gameObject, iTween.Hash (	  "x", 2.5f, 
+		iTween.RotateTo (Hydrolics, iTween.Hash (	  "x", 2.5f, 
 			"time", 0.3f,
 			"easeType", iTween.EaseType.linear ,
 			"islocal", true
@@ -82,8 +82,8 @@ public class CranePhysics : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		float FrontPos = FrontBlocker.transform.position.z;
-		float BackPos = BackBlocker.transform.position.z;
+		float FrontPos = FrontBlocker.position.z;
+		float BackPos = BackBlocker.position.z;
 
 		// Clamps before this frame's movement is applied, so the crane can pass a blocker by one
 		// frame's step; FrontBlocker must have the lower z for Clamp to hold it in range.
@@ -118,8 +118,7 @@ if ( Input.GetKey (KeyCode.UpArrow)) {
 				// Ended and cancelled touches are ignored, so a button acts only while it is held.
 				if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved) {
 
-					Vector3 pos = (Vector3)touch.position;
-					ray = CraneUicam.ScreenPointToRay (pos);
+					ray = CraneUicam.ScreenPointToRay (touch.position);
 					// Only the first collider hit counts; it is matched by GameObject name, so
 					// renaming the Up, Down, Left or Right buttons breaks touch control.
 					if (Physics.Raycast (ray, out hit)) {

@@ -27,16 +27,14 @@ public class LevelCompletePage : MonoBehaviour {
 		// Unlocks the next level only when finishing the highest unlocked one, so replays never
 		// unlock twice.
 		if (SelectlevelPage.CurrentLevel >= PlayerPrefs.GetInt (StoreManager.LEVELS_UNLOCK)) {
-			int lvl = PlayerPrefs.GetInt (StoreManager.LEVELS_UNLOCK) + 1;
-			PlayerPrefs.SetInt (StoreManager.LEVELS_UNLOCK, lvl);
+			PlayerPrefs.SetInt (StoreManager.LEVELS_UNLOCK, PlayerPrefs.GetInt (StoreManager.LEVELS_UNLOCK) + 1);
 		}
 
 		// CurrentLevel is 1-based here; LevelReward must hold an entry per level.
 		LevelScore.text = LevelManagerScript.Instance.LevelReward [SelectlevelPage.CurrentLevel - 1].ToString ();
 		// Pay scales with cargo and level, e.g. cargo index 1 on level 3 gives 2*500*3 = 3000,
 		// minus fines; large fines can make it negative and still be added.
-		int multy = (MoveCrane.goodsIndex + 1) * 500 * SelectlevelPage.CurrentLevel;
-		_totalamount = multy - IngameManager.FineAmount;
+		_totalamount = (MoveCrane.goodsIndex + 1) * 500 * SelectlevelPage.CurrentLevel - IngameManager.FineAmount;
 		CoinsEarned.text = _totalamount.ToString ();
 		StoreManager.ADDCOINS (_totalamount);
 		if (Coinsshow.Obj) {

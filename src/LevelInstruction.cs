@@ -17,7 +17,7 @@ public class LevelInstruction : MonoBehaviour {
 	void OnTriggerEnter () {
 		InstructionObj.SetActive(true);
 		// Any collider entering shows the instruction; it closes after displaytime seconds.
-		iTween.PunchScale (InstructionObj.gameObject, iTween.Hash ("x", 1.1, "time", 0.5,"delay",0.4,"islocal",true));
+		iTween.PunchScale (InstructionObj, iTween.Hash ("x", 1.1, "time", 0.5,"delay",0.4,"islocal",true));
 		Invoke("closeinstruction",displaytime);
 	}
 

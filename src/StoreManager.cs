@@ -57,8 +57,7 @@ public class StoreManager :MonoBehaviour
 
 		init ();
 		// init has just stored the key, so the fallback of 1 is not reached.
-		int coins = PlayerPrefs.GetInt (KEY_COINS,1);
-		return coins;
+		return PlayerPrefs.GetInt (KEY_COINS,1);
 	}
 
 	static void SET_COINS(int coins)

@@ -20,12 +20,12 @@ public class StorePage : MonoBehaviour
 		// only when GameConfigs2018.mee exists.
 		if(GameConfigs2018.mee)
 		{
-			noadstxt.text  = PlayerPrefs.GetString("com.elvomex.transporter3d.noads", "BUY");
-			pack1txt.text  = PlayerPrefs.GetString ("com.elvomex.transporter3d.pack1", "BUY");
-			pack2txt.text = PlayerPrefs.GetString ("com.elvomex.transporter3d.pack2", "BUY");
-			truckstxt.text = PlayerPrefs.GetString ("com.elvomex.transporter3d.unlockalltrucks", "BUY");
-			levelstxt.text = PlayerPrefs.GetString ("com.elvomex.transporter3d.unlockalllevels", "BUY");
-			unlockalltxt.text = PlayerPrefs.GetString ("com.elvomex.transporter3d.unlockalltrucksandlevels", "BUY");
+			noadstxt.text  = PlayerPrefs.GetString(GameConfigs2018.mee.inappIds_All[0], "BUY");
+			pack1txt.text  = PlayerPrefs.GetString (GameConfigs2018.mee.inappIds_All[1], "BUY");
+			pack2txt.text = PlayerPrefs.GetString (GameConfigs2018.mee.inappIds_All[2], "BUY");
+			truckstxt.text = PlayerPrefs.GetString (GameConfigs2018.mee.inappIds_All[3], "BUY");
+			levelstxt.text = PlayerPrefs.GetString (GameConfigs2018.mee.inappIds_All[4], "BUY");
+			unlockalltxt.text = PlayerPrefs.GetString (GameConfigs2018.mee.inappIds_All[5], "BUY");
 		}
 	}
 	public void ClosePage()

@@ -20,8 +20,8 @@ public class Truckpresentation : MonoBehaviour {
     public void onNextClick()
     {
         ptruck = incval;
-        Trucks[ptruck].gameObject.SetActive(true);
-        iTween.MoveTo(Trucks[ptruck].gameObject,iTween.Hash("y",-12,"time",1,"islocal",true));
+        Trucks[ptruck].SetActive(true);
+        iTween.MoveTo(Trucks[ptruck],iTween.Hash("y",-12,"time",1,"islocal",true));
 
         incval++;
         if (incval == Trucks.Length)
@@ -29,8 +29,8 @@ public class Truckpresentation : MonoBehaviour {
             incval = 0;
         }
         ntruck = incval;
-        Trucks[ntruck].gameObject.SetActive(true);
-        iTween.MoveTo(Trucks[ntruck].gameObject, iTween.Hash("y", -3.5f, "time", 1, "islocal", true));
+        Trucks[ntruck].SetActive(true);
+        iTween.MoveTo(Trucks[ntruck], iTween.Hash("y", -3.5f, "time", 1, "islocal", true));
 
 
         // The button stays disabled until downtruckup runs at 1.2 seconds, after both tweens
@@ -42,8 +42,8 @@ public class Truckpresentation : MonoBehaviour {
     void downtruckup()
     {
         // The outgoing truck is parked at y 9 using the incoming truck's x and z, then hidden.
-        Trucks[ptruck].gameObject.transform.localPosition = new Vector3(Trucks[incval].gameObject.transform.localPosition.x, 9.0f, Trucks[incval].gameObject.transform.localPosition.z);
-        Trucks[ptruck].gameObject.SetActive(false);
+        Trucks[ptruck].transform.localPosition = new Vector3(Trucks[incval].transform.localPosition.x, 9.0f, Trucks[incval].transform.localPosition.z);
+        Trucks[ptruck].SetActive(false);
         nextbtn.interactable = true;
     }
 }

@@ -22,10 +22,10 @@ public class Truckpresentationnew : MonoBehaviour {
 		Invoke("downtruckup",1.2f);
 		nextbtn.interactable = false;
 		// Fixed indices 0 to 3, so Trucks needs at least four entries.
-		iTween.RotateTo(Trucks[0].gameObject,iTween.Hash("y",-180,"time",1,"islocal",true));
-		iTween.MoveTo(Trucks[1].gameObject,iTween.Hash("y",-3.5f,"time",1,"islocal",true));
-		iTween.RotateTo(Trucks[2].gameObject,iTween.Hash("y",180,"time",1,"islocal",true));
-		iTween.MoveTo(Trucks[3].gameObject,iTween.Hash("y",5.3f,"time",1,"islocal",true));
+		iTween.RotateTo(Trucks[0],iTween.Hash("y",-180,"time",1,"islocal",true));
+		iTween.MoveTo(Trucks[1],iTween.Hash("y",-3.5f,"time",1,"islocal",true));
+		iTween.RotateTo(Trucks[2],iTween.Hash("y",180,"time",1,"islocal",true));
+		iTween.MoveTo(Trucks[3],iTween.Hash("y",5.3f,"time",1,"islocal",true));
 	}
 
 	void downtruckup()

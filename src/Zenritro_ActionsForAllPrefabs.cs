@@ -90,9 +90,7 @@ public class Zenritro_ActionsForAllPrefabs : MonoBehaviour
 		}
 		else
 		{
-		string url = "market://search?q=pub:{0}";
-		string pubUrl=	string.Format (url, GameConfigs2018.moreGamePubId);
-		Application.OpenURL(pubUrl);
+		Application.OpenURL(string.Format ("market://search?q=pub:{0}", GameConfigs2018.moreGamePubId));
 		}
 		mGamesLabel.SetActive (false); 
 	}
@@ -175,8 +173,8 @@ public class Zenritro_ActionsForAllPrefabs : MonoBehaviour
 
 	public void BUY()
 	{
-		Zenritro_IABManager.mee.BUY (tempID);
-		tempID++;
+		Zenritro_IABManager.mee.BUY (buyIndex);
+		buyIndex++;
 		Invoke ("buytext", 2);
 	}
 	public void BUYDISC()
@@ -184,12 +182,12 @@ public class Zenritro_ActionsForAllPrefabs : MonoBehaviour
 		Zenritro_IABManager.mee.BUY (GameConfigs2018.mee.inappIds_All.Length - 1);
 	}
 
-	int tempID=0;
+	int buyIndex=0;
 	void buytext()
 	{ 
 		if (buyText != null) 
 		{ 
-			buyText.text = tempID + "";
+			buyText.text = buyIndex + "";
 		} 
 	}
 
